@@ -25,6 +25,7 @@ public class Msettings : MonoBehaviour
 		off = GUIUtils.FindAndFit("off");
 		moref = GUIUtils.FindAndFit("moref");
 		fb = GUIUtils.FindAndFit("fb");
+		StartCoroutine("Checking");
 	}
 
     IEnumerator Checking()
@@ -56,6 +57,7 @@ public class Msettings : MonoBehaviour
                     // Each tap on off flips test: the texture becomes on when true and off1 when
                     // false.
                     test = !test;
+                    mute.mute1 = !test;
                     if (test == true)
                     {
                         off.texture = on;
