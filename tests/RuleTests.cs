@@ -16,7 +16,7 @@ public class RuleTests : GameTest
 	public void AchievementsAreCumulativeAndOnlyOnThePhone()
 	{
 		Run("scene race", "wait 3", "send Results Rank3");
-		Assert.Equal(new[] { "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_1", "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_2", "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_3" }, Said("PlayGameServices.unlockAchievement"));
+		Assert.Equal(new[] { "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_1 True", "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_2 True", "PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_3 True" }, Said("PlayGameServices.unlockAchievement"));
 		Run("scene new menu");
 		gameConfigs.ForMobile = false;
 		Run("scene race", "wait 3", "send Results Rank3");

@@ -12,7 +12,7 @@ public static class PlayGameServices
 
 	public static void init(string clientId, bool requestAppStateScope, bool fetchMetadataAfterAuthentication, bool pauseUnityWhileShowingFullScreenViews)
 	{
-		Debug.Log("PlayGameServices.init " + clientId);
+		Debug.Log("PlayGameServices.init " + clientId + " " + requestAppStateScope + " " + fetchMetadataAfterAuthentication + " " + pauseUnityWhileShowingFullScreenViews);
 	}
 
 	public static void authenticate()
@@ -37,7 +37,7 @@ public static class PlayGameServices
 	{
 		if (!unlocked.Contains(achievementId))
 			unlocked.Add(achievementId);
-		Debug.Log("PlayGameServices.unlockAchievement " + achievementId);
+		Debug.Log("PlayGameServices.unlockAchievement " + achievementId + " " + showsCompletionNotification);
 	}
 
 	public static void submitScore(string leaderboardId, long score)

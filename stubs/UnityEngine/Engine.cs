@@ -21,7 +21,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject o in objects.ToArray())
+			foreach (GameObject o in objects)
 				if (o.activeInHierarchy)
 					behaviours.AddRange(o.components.OfType<MonoBehaviour>());
 			foreach (MonoBehaviour b in behaviours)
