@@ -75,7 +75,7 @@ private void Start()
 
 	private void Update ()
 	{
-		if (Input.GetKeyDown("escape")) 
+		if (Input.GetKeyDown("escape") && Time.timeScale != 0) 
 		{
 		StartCoroutine("PauseGame");
 		}
@@ -88,7 +88,7 @@ private void Start()
 				gameConfigs.moreGames();
 			}
 
-			if (pause.GetScreenRect().Contains(Input.mousePosition))
+			if (pause.GetScreenRect().Contains(Input.mousePosition) && Time.timeScale != 0)
 		    {
 				StartCoroutine("PauseGame");
 			}
@@ -108,6 +108,7 @@ private void Start()
 
 			if (retry.GetScreenRect().Contains(Input.mousePosition))
 			{
+				AudioListener.volume = 1f;
 				Time.timeScale = 1f;
 				
 				Application.LoadLevel(Application.loadedLevel);

@@ -51,7 +51,11 @@ public class JobTests : GameTest
 		Assert.Equal(0, Position("Pausemenu").x);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal(0, Time.timeScale);
-		Run("tap more gam", "tap HOME");
+		Run("key escape", "tap pause", "tap CLOSE", "wait 0.3");
+		Assert.Equal(1, Time.timeScale);
+		Run("tap pause", "wait 0.2", "tap REPLAY");
+		Assert.Equal(1, AudioListener.volume);
+		Run("tap pause", "wait 0.2", "tap more gam", "tap HOME");
 		Assert.Contains("more-games page", Log());
 		Assert.Equal("new menu", Application.loadedLevelName);
 		Assert.Equal(1, mynewmeu.numbers);
