@@ -126,10 +126,8 @@ private void Start()
 	IEnumerator Returntogame ()
 	{
 		AudioListener.volume = 1f;
-		GameObject test  = GameObject.Find("FINISH");
-		test.gameObject.audio.enabled = true;
-		GameObject test1 = GameObject.FindWithTag("Player");
-		test1.gameObject.audio.enabled = true;
+		GameObject.Find("FINISH").audio.enabled = true;
+		GameObject.FindWithTag("Player").audio.enabled = true;
 		// Time resumes before the wait, because WaitForSeconds counts scaled time and would never
 		// finish at timeScale 0.
 		Time.timeScale = 1f;
@@ -147,10 +145,8 @@ private void Start()
 	{
 		pause.enabled = false;
 		AudioListener.volume = 0;
-		GameObject test  = GameObject.Find("FINISH");
-		test.gameObject.audio.enabled = false;
-		GameObject test1 = GameObject.FindWithTag("Player");
-		test1.gameObject.audio.enabled = false;
+		GameObject.Find("FINISH").audio.enabled = false;
+		GameObject.FindWithTag("Player").audio.enabled = false;
 			iTween.MoveTo(pauseholder,iTween.Hash("x", 0, "time", 0.1f, "easeType", iTween.EaseType.easeOutSine)); 
 			yield return  new WaitForSeconds(0.2f);
 		Time.timeScale = 0f;
