@@ -11,7 +11,7 @@ public class Mycamera : MonoBehaviour
 	public GameObject AirEffect;
 	private bool time;
 	public GUITexture pause;
-	private GameObject target1;
+	private GameObject ragdollRoot;
 	private Race_Camera _Gamecamera;
 	private GameObject player;
 	private GameObject ragdoll;
@@ -53,17 +53,17 @@ private void Start()
     /// </summary>
     void Check1()
     {
-        target1 = GameObject.Find("ragdoll(Clone)/Root");
+        ragdollRoot = GameObject.Find("ragdoll(Clone)/Root");
         _Gamecamera.GameCameraSettings.RotationDamping = 0;
-        StartCoroutine("Test");
+        StartCoroutine("FollowRagdoll");
     }
 
-    IEnumerator Test()
+    IEnumerator FollowRagdoll()
     {
         // The ragdoll target is applied 0.1 seconds after Check1 runs.
         yield return new WaitForSeconds(0.1f);
 
-        _Gamecamera.target = target1.transform;
+        _Gamecamera.target = ragdollRoot.transform;
         _Gamecamera.DynamicFOVSettings.Enabled = true;
         // After three seconds the player gets PlayerPosition, and the camera goes back to
         // _CameraTarget with damping 2.
