@@ -531,9 +531,7 @@ public class Inlevelrank : MonoBehaviour
 		
 		
 		// The failed screen always shows a score of 0, whatever MotorControl holds.
-		int dummyscore=0;
-		
-		fscore.guiText.text = dummyscore.ToString();
+		fscore.guiText.text = "0";
 		fscore.guiText.fontSize =(int) (Screen.width * 0.02f);
 		ftime.guiText.text = RaceUIMobileSample.time;
 		ftime.guiText.fontSize =(int) (Screen.width * 0.02f);
