@@ -23,9 +23,7 @@ public class DS_Decals : Decals
 	/// </summary>
 	protected override DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject(GameObject a_GameObject)
 	{
-		DecalsMeshRenderer l_DecalsMeshRenderer = a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
-
-		return l_DecalsMeshRenderer;
+		return a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
 	}
 }
 
