@@ -27,7 +27,7 @@ private void Start()
     mee = this;
 	AirEffect.SetActive(false);
 		pause = GUIUtils.FindAndFit ("pause");
-		_Gamecamera = GetComponent(typeof(Race_Camera)) as Race_Camera;
+		_Gamecamera = GetComponent<Race_Camera>();
 		StartCoroutine("CheckPlayer");
 		close = GUIUtils.FindAndFit("CLOSE");
 		home = GUIUtils.FindAndFit("HOME");
